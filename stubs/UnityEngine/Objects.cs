@@ -145,7 +145,7 @@ namespace UnityEngine
 			pending.Clear ();
 		}
 
-		static List<T> Active<T> () where T : Component
+		internal static List<T> Active<T> () where T : Component
 		{
 			return GameObject.all.Where (g => g.activeSelf).SelectMany (g => g.components.OfType<T> ()).ToList ();
 		}

@@ -21,8 +21,7 @@ namespace UnityEngine
 		// The enabled colliders of active objects that hold the point, the lowest z first.
 		public static Collider2D[] OverlapPointAll (Vector2 point)
 		{
-			return GameObject.all.Where (g => g.activeSelf).SelectMany (g => g.components.OfType<Collider2D> ())
-				.Where (c => c.enabled && c.bounds.Contains (point)).OrderBy (c => c.transform.position.z).ToArray ();
+			return Player.Active<Collider2D> ().Where (c => c.enabled && c.bounds.Contains (point)).OrderBy (c => c.transform.position.z).ToArray ();
 		}
 
 		public static Collider2D OverlapPoint (Vector2 point)
