@@ -44,4 +44,8 @@ public class AppController
 	public static float getRWidth(float width){
 		return width * 1280f / Screen.width;
 	}
+
+	public static float getRHeight(float height){
+		return height * 720f / Screen.height;
+	}
 }

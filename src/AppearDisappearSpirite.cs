@@ -153,7 +153,7 @@ public class AppearDisappearSpirite : MonoBehaviour {
 				for( int j=0 ; j < dummyTexture.height ; j++ )
 				{
 				
-					Vector2 position = new Vector2( (AppController.getRWidth( touchPos2.x ) - dummyTexture.width/2 + i ), (AppController.getRWidth( touchPos2.y ) - dummyTexture.height/2 + j ) );
+					Vector2 position = new Vector2( (AppController.getRWidth( touchPos2.x ) - dummyTexture.width/2 + i ), (AppController.getRHeight( touchPos2.y ) - dummyTexture.height/2 + j ) );
 
 					
 					// Only fully opaque brush pixels paint, and only strictly inside the texture,

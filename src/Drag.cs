@@ -112,7 +112,7 @@ public class Drag : MonoBehaviour {
 			
 			
 			
-			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended  ) {
+			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended || Utility.getTouched_Phase2D (0) == TouchPhase.Canceled) {
 				audio.Stop();
 				detected = false;
 				// Uses <= because alpha can go negative. Once all three layers are clear, next is

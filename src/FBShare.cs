@@ -117,7 +117,7 @@ public class FBShare : MonoBehaviour
 	}
 	
 	private void LoginCallback(FBResult result) {
-		if (result.Error != null)
+		if (!String.IsNullOrEmpty(result.Error))
 		{
 			lastResponse = "Error Response:\n" + result.Error;
 		}

@@ -58,7 +58,7 @@ public class FBSignInSignOut : MonoBehaviour
 	}
 	
 	private void LoginCallback(FBResult result) {
-		if (result.Error != null)
+		if (!string.IsNullOrEmpty(result.Error))
 		{
 			lastResponse = "Error Response:\n" + result.Error;
 		}

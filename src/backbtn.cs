@@ -15,7 +15,7 @@ public class BackBtn : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(Input.GetKey(KeyCode.Escape) && AppController.isDialogue == false){
+		if(Input.GetKeyDown(KeyCode.Escape) && AppController.isDialogue == false){
 			if(currentScene == 1){
 				// Scene 1 is the root. Unrated players get the rating prompt and everyone else
 				// gets the quit prompt.

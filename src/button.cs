@@ -7,7 +7,8 @@ public class Button : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The hint arrow appears after 2.8 s. A click hides it and shows the brush.
+		// The hint arrow appears after 2.8 s unless a click comes first. A click hides it and shows
+		// the brush.
 		Invoke ("arrowActive", 2.8f);
 	}
 	
@@ -18,6 +19,7 @@ public class Button : MonoBehaviour {
 			Utility.SoundPollInitCall();
 			brush.SetActive (true);
 			arrow.SetActive(false);
+			CancelInvoke ("arrowActive");
 		}
 	}
 

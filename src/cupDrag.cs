@@ -45,7 +45,7 @@ public class cupDrag : MonoBehaviour {
             {
                 transform.position = new Vector3(Utility.getPositionVector2().x + offset.x, Utility.getPositionVector2().y + offset.y, 0);
             }
-            if (Utility.getTouched_Phase2D(0) == TouchPhase.Ended)
+            if (Utility.getTouched_Phase2D(0) == TouchPhase.Ended || Utility.getTouched_Phase2D(0) == TouchPhase.Canceled)
             {
                 detected = false;
                 // A drop overlapping the cup's collider starts drinking and crying and hides this

@@ -197,10 +197,11 @@ public class MenuTests : Scene
 		Assert.Contains ("OpenURL market://search?q=pub:Sample+Studio", Log);
 	}
 
-	static void Escape ()
+	static void Escape (int frames = 1)
 	{
 		Input.SetKey (KeyCode.Escape, true);
-		Player.Frame ();
+		for (int i = 0; i < frames; i++)
+			Player.Frame ();
 		Input.SetKey (KeyCode.Escape, false);
 	}
 
@@ -227,8 +228,9 @@ public class MenuTests : Scene
 		back.currentScene = 6;
 		Escape ();
 		Assert.EndsWith ("LoadLevel 1\n", Log);
+		// Held for two frames, the key still steps back once.
 		back.currentScene = 4;
-		Escape ();
+		Escape (2);
 		Assert.EndsWith ("LoadLevel 3\n", Log);
 	}
 

@@ -121,9 +121,8 @@ public class PlayTests : Scene
 		Assert.True (brush.activeSelf);
 		Assert.False (arrow.activeSelf);
 		Player.Frame (2.8f);
-		Assert.True (arrow.activeSelf);
+		Assert.False (arrow.activeSelf);
 
-		arrow.SetActive (false);
 		foamButton.collider2D.enabled = false;
 		GameObject foam = Make ("foam", -3, 0);
 		foam.AddComponent<AudioSource> ().Play ();
@@ -138,9 +137,11 @@ public class PlayTests : Scene
 		Assert.Equal (4.09f, arrow.transform.position.x);
 	}
 
-	[Fact]
-	public void TappingTheFoamRevealsTheSpriteUnderTheBrush ()
+	// 1440 high stretches the screen's height twice as much as its width.
+	[Theory, InlineData (720), InlineData (1440)]
+	public void TappingTheFoamRevealsTheSpriteUnderTheBrush (int screenHeight)
 	{
+		Screen.height = screenHeight;
 		Texture2D original = new Texture2D (200, 200, TextureFormat.ARGB32, false);
 		for (int x = 0; x < 200; x++)
 			for (int y = 0; y < 200; y++)

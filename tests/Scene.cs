@@ -19,6 +19,7 @@ public abstract class Scene
 	protected Scene ()
 	{
 		Player.Clear ();
+		Screen.height = 720;
 		PlayerPrefs.DeleteAll ();
 		PlayGamesPlatform.Activate ().SignOut ();
 		FB.Logout ();

@@ -7,7 +7,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static Touch touch;
-		static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
+		static HashSet<KeyCode> keys = new HashSet<KeyCode> (), pressed = new HashSet<KeyCode> ();
 
 		public static int touchCount { get; private set; }
 		public static Vector3 mousePosition { get { return touch.position; } }
@@ -16,7 +16,8 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonDown (int button) { return touchCount > 0 && touch.phase == TouchPhase.Began; }
 
-		public static bool GetKey (KeyCode key) { return keys.Contains (key); }
+		// True only in the frame the key goes down.
+		public static bool GetKeyDown (KeyCode key) { return pressed.Contains (key); }
 
 		// Sets touch 0 for the next frame.
 		public static void SetTouch (TouchPhase phase, Vector2 screenPosition)
@@ -28,15 +29,16 @@ namespace UnityEngine
 
 		public static void SetKey (KeyCode key, bool down)
 		{
-			if (down)
-				keys.Add (key);
-			else
+			if (!down)
 				keys.Remove (key);
+			else if (keys.Add (key))
+				pressed.Add (key);
 		}
 
 		// After a frame a touch that began is Stationary, and one that ended is lifted.
 		internal static void NextFrame ()
 		{
+			pressed.Clear ();
 			if (touch.phase == TouchPhase.Began)
 				touch.phase = TouchPhase.Stationary;
 			else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)

@@ -91,6 +91,8 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time) { Player.Later (this, methodName, null, time); }
 
+		public void CancelInvoke (string methodName) { Player.Cancel (this, methodName); }
+
 		public void StartCoroutine (IEnumerator routine) { Player.Resume (this, routine); }
 
 		internal void Call (string methodName)
@@ -153,6 +155,11 @@ namespace UnityEngine
 		internal static void Later (MonoBehaviour script, string method, IEnumerator routine, float seconds)
 		{
 			pending.Add (new Pending { script = script, method = method, routine = routine, due = time + seconds });
+		}
+
+		internal static void Cancel (MonoBehaviour script, string method)
+		{
+			pending.RemoveAll (p => p.script == script && p.method == method);
 		}
 
 		// Runs a coroutine to its next yield: WaitForSeconds waits, anything else waits a frame.
