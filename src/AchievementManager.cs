@@ -15,8 +15,8 @@ public class AchievementManager
 	/// each condition.
 	/// </summary>
 	public static AchievementCriteria[] achievementCriteria = new AchievementCriteria[] {
-		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData ("isRateUs", 1) }),
-		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData ("isFaceBookShare", 1) }),
+		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData (Logs.isRateUs, 1) }),
+		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData (Logs.isFaceBookShare, 1) }),
 		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData ("1GameCount", 1) }),
 		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData ("2GameCount", 3) }),
 		new AchievementCriteria (/*Order =-*/0, new [] {/*can be more than 1 data */new AchievementData ("3GameCount", 2) }),

@@ -178,7 +178,7 @@ public class FBShare : MonoBehaviour
 			if (dict.TryGetValue("id", out id))
 			{
 				Debug.Log("success");
-				Logs.LogSetDone("isFaceBookShare");
+				Logs.LogSetDone(Logs.isFaceBookShare);
 			}
 		}
 		else if (result.Texture != null)
