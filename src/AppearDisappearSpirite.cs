@@ -34,15 +34,14 @@ public class AppearDisappearSpirite : MonoBehaviour {
 	{
 		CreateDummySprite();
 		
-		Vector3 tempMin = Camera.main.WorldToScreenPoint( transform.position );
+		Vector3 screenCentre = Camera.main.WorldToScreenPoint( transform.position );
 		
 		
-		Vector2  tempMin2 = new Vector2(tempMin.x, tempMin.y);
 		
 	    // This is the sprite's bottom-left corner in screen space and assumes the sprite is
 	    // centred on its transform. For example, a centre at x 400 with getMWidth returning 200
 	    // gives x 300.
-	    rectPositionMin = new Vector2( tempMin2.x - AppController.getMWidth( maskedSprite.width ) / 2.0f, tempMin2.y - AppController.getMHeight( maskedSprite.height ) / 2.0f );
+	    rectPositionMin = new Vector2( screenCentre.x - AppController.getMWidth( maskedSprite.width ) / 2.0f, screenCentre.y - AppController.getMHeight( maskedSprite.height ) / 2.0f );
 		
 		
 		
@@ -147,13 +146,13 @@ public class AppearDisappearSpirite : MonoBehaviour {
 		case ACTION.APPEAR:
 			
 			// Touch position relative to the sprite's bottom-left corner.
-			Vector2 touchPos2 = new Vector2((touchPos.x - rectPositionMin.x),(touchPos.y - rectPositionMin.y));
+			Vector2 touchOnSprite = new Vector2((touchPos.x - rectPositionMin.x),(touchPos.y - rectPositionMin.y));
 			// painting the pixels
 			for( int i=0 ; i < dummyTexture.width ; i++ )
 				for( int j=0 ; j < dummyTexture.height ; j++ )
 				{
 				
-					Vector2 position = new Vector2( (AppController.getRWidth( touchPos2.x ) - dummyTexture.width/2 + i ), (AppController.getRHeight( touchPos2.y ) - dummyTexture.height/2 + j ) );
+					Vector2 position = new Vector2( (AppController.getRWidth( touchOnSprite.x ) - dummyTexture.width/2 + i ), (AppController.getRHeight( touchOnSprite.y ) - dummyTexture.height/2 + j ) );
 
 					
 					// Only fully opaque brush pixels paint, and only strictly inside the texture,

@@ -114,7 +114,7 @@ public class ClickCamera : MonoBehaviour {
 				return;
 			}
 			// Try to create the directory.
-			DirectoryInfo dir = Directory.CreateDirectory(Application.persistentDataPath +"/../../../../DCIM/SuperBabySitter");
+			Directory.CreateDirectory(Application.persistentDataPath +"/../../../../DCIM/SuperBabySitter");
 		}
 		
 		/// <summary>

@@ -39,8 +39,7 @@ public class FBShare : MonoBehaviour
 	void SetFeedLinkDescription(){
 		// For example, achievementNo 0 gives case 1. Values outside 0 to 8 leave the previous
 		// description unchanged.
-		int achieveNo = achievementNo + 1;		
-		switch (achieveNo) {
+		switch (achievementNo + 1) {
 		case 1:
 			FeedLinkDescription = "Loyal Customer - We are the best kind of customers; Yes we are.";
 			break;

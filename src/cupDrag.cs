@@ -16,7 +16,7 @@ public class cupDrag : MonoBehaviour {
 
 	void Start () {
 		initialPosition = transform.position;
-        cupAnim = cup.gameObject.GetComponent<Animator>();
+        cupAnim = cup.GetComponent<Animator>();
 		lipsAnim = lips.GetComponent<Animator> ();
 		myCollider = GetComponent<Collider2D> ();
 	}

@@ -23,7 +23,6 @@ namespace UnityEngine
 			all.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D> (); } }
 		public bool activeSelf { get; private set; }
 
